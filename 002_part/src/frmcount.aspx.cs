@@ -1,0 +1,107 @@
+using System;
+using System.Data;
+using System.Web;
+using System.Web.Security;
+using System.Web.UI;
+using System.Web.UI.HtmlControls;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using System.Data.SqlClient;
+
+public partial class Forms_frmcount : System.Web.UI.Page
+{
+    private clsbbmp objcredd = new clsbbmp();
+    protected void Page_Load(object sender, EventArgs e)
+    {
+        Totalpending();
+        Totalchopending();
+        Totalobjectionpending();
+        Totalitpending();
+    }
+
+    private void Totalpending()
+    {
+        try
+        {
+
+            DataSet Ds = objcredd.Totalsakalapending();
+            if (Ds.Tables.Count > 0)
+            {
+                lblpending.Text = Ds.Tables[0].Rows[0][0].ToString();
+            }
+        }
+        catch (SqlException Sqlerror)
+        {
+            throw Sqlerror;
+        }
+        catch (Exception Ex)
+        {
+            throw Ex;
+        }
+    }
+    private void Totalchopending()
+
+    {
+        try
+        {
+
+            DataSet Ds = objcredd.Totalchopending();
+            if (Ds.Tables.Count > 0)
+            {
+                lblcho.Text = Ds.Tables[0].Rows[0][0].ToString();
+            }
+        }
+        catch (SqlException Sqlerror)
+        {
+            throw Sqlerror;
+        }
+        catch (Exception Ex)
+
+        {
+            throw Ex;
+        }
+    }
+    private void Totalobjectionpending()
+
+    {
+        try
+        {
+
+            DataSet Ds = objcredd.Totalobjectionpending();
+            if (Ds.Tables.Count > 0)
+            {
+                lblobj.Text = Ds.Tables[0].Rows[0][0].ToString();
+            }
+        }
+        catch (SqlException Sqlerror)
+        {
+            throw Sqlerror;
+        }
+        catch (Exception Ex)
+        {
+            throw Ex;
+        }
+    }
+    private void Totalitpending()
+
+    {
+        try
+        {
+
+            DataSet Ds = objcredd.Totalitpending();
+            if (Ds.Tables.Count > 0)
+            {
+                lblit.Text = Ds.Tables[0].Rows[0][0].ToString();
+            }
+        }
+        catch (SqlException Sqlerror)
+        {
+            throw Sqlerror;
+        }
+        catch (Exception Ex)
+
+        {
+            throw Ex;
+        }
+    }
+}
