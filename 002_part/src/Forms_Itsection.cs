@@ -19,7 +19,7 @@ using System.Data;
         {
             if(!IsPostBack)
             {
-             objcredd.fnBindDropDownList(ddlyear, clsbbmp.BindData.yearname, true);
+             objcredd.fnBindDropDownList(ddlyear, clsbbmp.BindData.ddlyear, true);
             }
         }
         

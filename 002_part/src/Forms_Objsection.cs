@@ -31,7 +31,7 @@ using System.Data;
         {
             if (!IsPostBack)
             {
-                objcredd.fnBindDropDownList(ddlyear, clsbbmp.BindData.yearname, true);
+                objcredd.fnBindDropDownList(ddlyear, clsbbmp.BindData.ddlyear, true);
             }
         }
         
