@@ -19,7 +19,7 @@ public class clsbbmp
     /// only when it is not already open and closes it in its finally block, so it is closed again
     /// whether the call returns or throws.
     /// </summary>
-    private static SqlConnection con = new SqlConnection("Data Source = 172.31.0.223; Initial Catalog = Tradelicence_Old; Persist Security Info=True;User ID = sa; Password=<password>;Connect Timeout = 60");
+    private static SqlConnection con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["CONPORKARMIKSFORM"].ConnectionString);
     private int iloop;
     /// <summary>
     /// Runs spCountdisplay with no parameters. Each result set the procedure returns becomes its
