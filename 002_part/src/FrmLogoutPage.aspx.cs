@@ -15,6 +15,6 @@ public partial class Forms_FrmLogoutPage : System.Web.UI.Page
         Session["FullName"] = "";
         Session.Clear();
         Session.Abandon();
-        Response.Redirect("~/forms/Loginpage.aspx", false);
+        Response.Redirect("~/Forms/Loginpage.aspx", false);
     }
 }

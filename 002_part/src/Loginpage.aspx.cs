@@ -62,6 +62,9 @@ public partial class Forms_Loginpage : System.Web.UI.Page
             }
             else
             {
+                Session["UserID"] = txtusername.Text.Trim();
+                Session["iRefID"] = objLogin.UserID;
+                Session["userpassword"] = txtpassword.Text.Trim();
                 Response.Redirect("~/Forms/frmcount.aspx", false);
             }
         }
