@@ -14,7 +14,7 @@ namespace fenvovik.MerchantToolKit
     public class AWLMEAPI
     {
         string encrypted_string = null;
-        string tran_url = System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetAssembly(typeof(AWLMEAPI)).CodeBase) + @"\MeltaZo.property";
+        string tran_url = System.IO.Path.Combine(System.IO.Path.GetDirectoryName(new Uri(System.Reflection.Assembly.GetAssembly(typeof(AWLMEAPI)).CodeBase).LocalPath), "MeltaZo.property");
 
         /// <summary>
         /// Generates request message which is to be used for requesting PG via Seamless Transaction API. Generated request message is string value and appended to request message parameter of DTO passed.
