@@ -129,3 +129,165 @@ GO
 -- Sample user: login admin, password admin123 (stored as its MD5 text, hyphens removed).
 INSERT INTO swm_logintbl (iRefID, vUserID, vpassword, cStatus, dPasswordupdatedate, IsActive) VALUES (1, 'admin', '0192023A7BBD73250516F069DF18B500', '1', NULL, 'Y')
 GO
+
+-- Stray-dog catching: each action (catch, operate, release) on a dog in a ward.
+CREATE TABLE Master_OperationType (
+    OperationTypeID INT PRIMARY KEY,
+    OperationType NVARCHAR(30) NOT NULL
+)
+GO
+CREATE TABLE Dog_Action (
+    ActionID INT PRIMARY KEY,
+    DogID INT NOT NULL,
+    ZoneID INT NOT NULL,
+    WardNo INT NOT NULL,
+    OperationTypeID INT NOT NULL,
+    ActionDate DATETIME NOT NULL,
+    ComplaintNo NVARCHAR(20) NULL
+)
+GO
+CREATE PROCEDURE TotaldogsCOR AS
+SELECT COUNT(DISTINCT DogID) AS TotalDogsCaught FROM Dog_Action WHERE OperationTypeID = 1
+GO
+CREATE PROCEDURE TotalWardsDogsCOR AS
+SELECT COUNT(DISTINCT WardNo) AS WardsWithCOR FROM Dog_Action
+GO
+CREATE PROCEDURE TotalRemainingWardsDogsCOR AS
+SELECT COUNT(*) AS WardsWithoutCOR FROM Master_RENBEVOWard w
+WHERE NOT EXISTS (SELECT 1 FROM Dog_Action a WHERE a.WardNo = w.wardID)
+GO
+CREATE PROCEDURE GetOperationType AS
+SELECT OperationTypeID, OperationType FROM Master_OperationType ORDER BY OperationTypeID
+GO
+CREATE PROCEDURE GetActionTypeOnDog_Date @fromdate NVARCHAR(20), @todate NVARCHAR(20), @Zoneid INT, @wardno INT, @DCOR INT AS
+SELECT a.DogID, a.ActionDate, o.OperationType, w.wardName, a.ComplaintNo
+FROM Dog_Action a INNER JOIN Master_OperationType o ON o.OperationTypeID = a.OperationTypeID
+INNER JOIN Master_RENBEVOWard w ON w.wardID = a.WardNo
+WHERE a.ZoneID = @Zoneid AND a.WardNo = @wardno AND a.OperationTypeID = @DCOR AND a.ActionDate BETWEEN @fromdate AND @todate
+ORDER BY a.ActionDate
+GO
+CREATE PROCEDURE spGetWardDetails @ZoneID INT AS
+SELECT wardID, wardName FROM Master_RENBEVOWard WHERE zoneID = @ZoneID ORDER BY wardID
+GO
+CREATE PROCEDURE spGetComplaintDogID AS
+SELECT DogID, ComplaintNo FROM Dog_Action WHERE OperationTypeID = 1 AND ComplaintNo IS NOT NULL ORDER BY DogID
+GO
+
+-- Dashboards: the work recorded each day under a menu, in a ward, by a user.
+CREATE TABLE Master_Menu (
+    MenuID INT PRIMARY KEY,
+    MenuName NVARCHAR(50) NOT NULL
+)
+GO
+CREATE TABLE Dashboard_Entry (
+    EntryID INT PRIMARY KEY,
+    MenuID INT NOT NULL,
+    ZoneID INT NOT NULL,
+    WardNo INT NOT NULL,
+    UserID INT NOT NULL,
+    WorkDate DATETIME NOT NULL,
+    Quantity INT NOT NULL
+)
+GO
+CREATE PROCEDURE GetMenuDetails AS
+SELECT MenuID, MenuName FROM Master_Menu ORDER BY MenuID
+GO
+CREATE PROCEDURE GetLoadALLMenu_DashboardDetails @newfromdate NVARCHAR(20), @Newtodate NVARCHAR(20), @UserId INT AS
+SELECT m.MenuID, m.MenuName, COALESCE(SUM(e.Quantity), 0) AS Total
+FROM Master_Menu m LEFT JOIN Dashboard_Entry e ON e.MenuID = m.MenuID AND e.UserID = @UserId AND e.WorkDate BETWEEN @newfromdate AND @Newtodate
+GROUP BY m.MenuID, m.MenuName
+ORDER BY m.MenuID
+GO
+CREATE PROCEDURE GetLoadWardWise_DashboardDetails @newfromdate NVARCHAR(20), @Newtodate NVARCHAR(20), @MenuID INT, @ZoneID INT AS
+SELECT w.wardID, w.wardName, COALESCE(SUM(e.Quantity), 0) AS Total
+FROM Master_RENBEVOWard w LEFT JOIN Dashboard_Entry e ON e.WardNo = w.wardID AND e.MenuID = @MenuID AND e.WorkDate BETWEEN @newfromdate AND @Newtodate
+WHERE w.zoneID = @ZoneID
+GROUP BY w.wardID, w.wardName
+ORDER BY w.wardID
+GO
+CREATE PROCEDURE GetDateWise_DashboardDetails @newfromdate NVARCHAR(20), @Newtodate NVARCHAR(20), @MenuID INT, @ZoneID INT AS
+SELECT e.WorkDate, SUM(e.Quantity) AS Total
+FROM Dashboard_Entry e
+WHERE e.MenuID = @MenuID AND e.ZoneID = @ZoneID AND e.WorkDate BETWEEN @newfromdate AND @Newtodate
+GROUP BY e.WorkDate
+ORDER BY e.WorkDate
+GO
+
+-- Roads by type.
+CREATE TABLE Master_RoadType (
+    RoadTypeID INT PRIMARY KEY,
+    RoadType NVARCHAR(30) NOT NULL
+)
+GO
+CREATE TABLE Road (
+    RoadID INT PRIMARY KEY,
+    RoadName NVARCHAR(50) NOT NULL,
+    RoadTypeID INT NOT NULL,
+    WardNo INT NOT NULL,
+    LengthKm DECIMAL(6, 2) NOT NULL
+)
+GO
+CREATE PROCEDURE GetRoadTypeReport AS
+SELECT t.RoadTypeID, t.RoadType, COUNT(r.RoadID) AS Roads, COALESCE(SUM(r.LengthKm), 0) AS LengthKm
+FROM Master_RoadType t LEFT JOIN Road r ON r.RoadTypeID = t.RoadTypeID
+GROUP BY t.RoadTypeID, t.RoadType
+ORDER BY t.RoadTypeID
+GO
+
+-- The workers of each ward, PK or VK, for the Excel exports.
+CREATE TABLE Worker_Register (
+    WorkerID INT PRIMARY KEY,
+    WorkerName NVARCHAR(50) NOT NULL,
+    WorkerType CHAR(2) NOT NULL,
+    ZoneID INT NOT NULL,
+    WardNo INT NOT NULL
+)
+GO
+CREATE PROCEDURE GETPKSDetails_Excel @ward INT, @zone INT AS
+SELECT r.WorkerID, r.WorkerName, w.wardName, r.ZoneID
+FROM Worker_Register r INNER JOIN Master_RENBEVOWard w ON w.wardID = r.WardNo
+WHERE r.WorkerType = 'PK' AND r.ZoneID = @zone AND r.WardNo = @ward
+ORDER BY r.WorkerID
+GO
+CREATE PROCEDURE GETVKSDetails_Excel @ward INT, @zone INT AS
+SELECT r.WorkerID, r.WorkerName, w.wardName, r.ZoneID
+FROM Worker_Register r INNER JOIN Master_RENBEVOWard w ON w.wardID = r.WardNo
+WHERE r.WorkerType = 'VK' AND r.ZoneID = @zone AND r.WardNo = @ward
+ORDER BY r.WorkerID
+GO
+
+-- One-time codes.
+CREATE TABLE User_OTP (
+    userID NVARCHAR(50) NOT NULL,
+    OTP INT NOT NULL,
+    OTPTime DATETIME NOT NULL
+)
+GO
+CREATE PROCEDURE FninsertOTP @userID NVARCHAR(50), @OTP INT, @OTPTime DATETIME AS
+INSERT INTO User_OTP (userID, OTP, OTPTime) VALUES (@userID, @OTP, @OTPTime);
+SELECT userID, OTP, OTPTime FROM User_OTP WHERE userID = @userID AND OTPTime = @OTPTime
+GO
+
+INSERT INTO Master_OperationType (OperationTypeID, OperationType) VALUES (1, 'Catch'), (2, 'Operate'), (3, 'Release')
+GO
+INSERT INTO Dog_Action (ActionID, DogID, ZoneID, WardNo, OperationTypeID, ActionDate, ComplaintNo) VALUES
+(1, 1, 1, 101, 1, '2024-01-15 10:30:00', 'CMP-001'), (2, 1, 1, 101, 2, '2024-01-16 09:00:00', NULL), (3, 1, 1, 101, 3, '2024-01-18 11:00:00', NULL),
+(4, 2, 1, 101, 1, '2024-01-20 08:15:00', NULL), (5, 2, 1, 101, 2, '2024-01-21 09:30:00', NULL),
+(6, 3, 1, 102, 1, '2024-02-02 07:45:00', 'CMP-002'),
+(7, 4, 2, 201, 1, '2024-01-15 16:00:00', NULL), (8, 4, 2, 201, 2, '2024-01-17 10:00:00', NULL), (9, 4, 2, 201, 3, '2024-01-19 12:00:00', NULL),
+(10, 5, 2, 201, 1, '2024-03-01 09:00:00', NULL)
+GO
+INSERT INTO Master_Menu (MenuID, MenuName) VALUES (1, 'Stray dogs'), (2, 'Hoardings'), (3, 'Roads')
+GO
+INSERT INTO Dashboard_Entry (EntryID, MenuID, ZoneID, WardNo, UserID, WorkDate, Quantity) VALUES
+(1, 1, 1, 101, 1, '2024-01-15 00:00:00', 3), (2, 1, 1, 102, 1, '2024-01-16 00:00:00', 2), (3, 1, 2, 201, 1, '2024-01-15 00:00:00', 4),
+(4, 2, 1, 101, 1, '2024-01-15 00:00:00', 1), (5, 1, 1, 101, 2, '2024-01-15 00:00:00', 5), (6, 3, 2, 202, 1, '2024-02-10 00:00:00', 6)
+GO
+INSERT INTO Master_RoadType (RoadTypeID, RoadType) VALUES (1, 'Arterial'), (2, 'Sub-arterial'), (3, 'Ward road')
+GO
+INSERT INTO Road (RoadID, RoadName, RoadTypeID, WardNo, LengthKm) VALUES
+(1, 'Main Road', 1, 101, 4.50), (2, 'Market Road', 2, 101, 1.25), (3, 'Temple Street', 3, 102, 0.80), (4, 'Lake Road', 3, 201, 1.20)
+GO
+INSERT INTO Worker_Register (WorkerID, WorkerName, WorkerType, ZoneID, WardNo) VALUES
+(1, 'Lakshmi', 'PK', 1, 101), (2, 'Ravi', 'PK', 1, 101), (3, 'Manju', 'PK', 1, 102), (4, 'Suresh', 'VK', 1, 101), (5, 'Imran', 'VK', 2, 201)
+GO
