@@ -356,7 +356,8 @@ namespace SqlServerStandIn
             for (int i = 0; i < count; i++)
             {
                 List<object> values = rows.Select(r => r[i]).Where(v => !(v is DBNull)).ToList();
-                if (values.Count == 0 || values.Any(v => v is string)) kinds[i] = 'S';
+                if (values.Any(v => v is string && ((string)v).Length > 4000)) kinds[i] = 'L';
+                else if (values.Count == 0 || values.Any(v => v is string)) kinds[i] = 'S';
                 else if (values.All(v => v is long)) kinds[i] = values.All(v => (long)v >= int.MinValue && (long)v <= int.MaxValue) ? '4' : '8';
                 else if (values.All(v => v is long || v is double)) kinds[i] = 'F';
                 else if (values.All(v => v is byte[])) kinds[i] = 'B';
@@ -372,6 +373,7 @@ namespace SqlServerStandIn
                     case '8': reply.Byte(0x26); reply.Byte(8); break;
                     case 'F': reply.Byte(0x6D); reply.Byte(8); break;
                     case 'B': reply.Byte(0xA5); reply.UShort(8000); break;
+                    case 'L': reply.Byte(0xE7); reply.UShort(0xFFFF); reply.Bytes(Collation); break;
                     default: reply.Byte(0xE7); reply.UShort(8000); reply.Bytes(Collation); break;
                 }
                 reply.BVarChar(reader.GetName(i));
@@ -389,10 +391,16 @@ namespace SqlServerStandIn
                         case '8': if (isNull) reply.Byte(0); else { reply.Byte(8); reply.Bytes(BitConverter.GetBytes((long)v)); } break;
                         case 'F': if (isNull) reply.Byte(0); else { reply.Byte(8); reply.Bytes(BitConverter.GetBytes(Convert.ToDouble(v))); } break;
                         case 'B': if (isNull) reply.UShort(0xFFFF); else { reply.UShort(((byte[])v).Length); reply.Bytes((byte[])v); } break;
+                        case 'L':
+                            if (isNull) { reply.Bytes(BitConverter.GetBytes(ulong.MaxValue)); break; }
+                            byte[] plp = Encoding.Unicode.GetBytes(Convert.ToString(v, CultureInfo.InvariantCulture));
+                            reply.Bytes(BitConverter.GetBytes((long)plp.Length));
+                            if (plp.Length > 0) { reply.Int(plp.Length); reply.Bytes(plp); }
+                            reply.Int(0);
+                            break;
                         default:
                             if (isNull) { reply.UShort(0xFFFF); break; }
                             string text = Convert.ToString(v, CultureInfo.InvariantCulture);
-                            if (text.Length > 4000) text = text.Substring(0, 4000);
                             reply.UShort(text.Length * 2); reply.Bytes(Encoding.Unicode.GetBytes(text));
                             break;
                     }
