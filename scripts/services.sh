@@ -9,7 +9,8 @@ MERCHANT=M100001=5EC4A697141C8CE45509EF485EE7D4B1
 mkdir -p "$RUN"
 
 build_all() {
-    for project in Site.csproj 004_fenvovik/fenvovik.csproj stubs/SqlServerStandIn stubs/GatewayStandIn examples/MerchantExample tests; do
+    # tests builds Site.csproj and the toolkit through its references.
+    for project in stubs/SqlServerStandIn stubs/GatewayStandIn examples/MerchantExample tests; do
         dotnet build "$ROOT/$project" -c Release --nologo -v quiet || return 1
     done
 }

@@ -207,9 +207,7 @@ namespace SqlServerStandIn
         static void Login(TokenWriter reply)
         {
             reply.EnvChange(1, "Tradelicence_Old", "master");
-            TokenWriter collation = new TokenWriter();
-            collation.Byte(7); collation.Byte(5); collation.Bytes(Collation); collation.Byte(0);
-            reply.Byte(0xE3); reply.UShort(collation.Length); reply.Bytes(collation.ToArray());
+            reply.EnvChangeBytes(7, Collation, new byte[0]);
             reply.EnvChange(4, PacketSize.ToString(), PacketSize.ToString());
             TokenWriter ack = new TokenWriter();
             ack.Byte(1); ack.Bytes(new byte[] { 0x74, 0x00, 0x00, 0x04 }); ack.BVarChar("SQL Server stand-in"); ack.Bytes(new byte[] { 15, 0, 0x07, 0xD0 });
@@ -228,7 +226,7 @@ namespace SqlServerStandIn
             string sql = Encoding.Unicode.GetString(message, start, message.Length - start);
             try
             {
-                Execute(db, Translate(sql), new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), null, reply, 0xFD);
+                Execute(db, Translate(sql), new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase), reply, 0xFD);
                 reply.Done(0xFD, 0, 0, 0);
             }
             catch (Exception e)
@@ -274,14 +272,14 @@ namespace SqlServerStandIn
             string name = nameLength == 0xFFFF ? (r.UShort() == 10 ? "sp_executesql" : "?") : r.Chars(nameLength);
             r.UShort();
             List<KeyValuePair<string, object>> parameters = new List<KeyValuePair<string, object>>();
-            while (r.Position < message.Length && message[r.Position] != 0x80 && message[r.Position] != 0xFF)
-            {
-                string parameterName = r.Chars(r.Byte());
-                r.Byte();
-                parameters.Add(new KeyValuePair<string, object>(parameterName, r.Value()));
-            }
             try
             {
+                while (r.Position < message.Length && message[r.Position] != 0x80 && message[r.Position] != 0xFF)
+                {
+                    string parameterName = r.Chars(r.Byte());
+                    r.Byte();
+                    parameters.Add(new KeyValuePair<string, object>(parameterName, r.Value()));
+                }
                 name = Regex.Replace(name, @"^(\[?dbo\]?\.)?\[?|\]$", "");
                 Dictionary<string, object> bound = new Dictionary<string, object>(StringComparer.OrdinalIgnoreCase);
                 string sql;
@@ -305,7 +303,7 @@ namespace SqlServerStandIn
                 {
                     throw new SqlError(2812, "Could not find stored procedure '" + name + "'.");
                 }
-                Execute(db, sql, bound, procedure, reply, 0xFF);
+                Execute(db, sql, bound, reply, 0xFF);
                 reply.Byte(0x79); reply.Int(0);
                 reply.Done(0xFE, 0, 0xE0, 0);
             }
@@ -320,7 +318,7 @@ namespace SqlServerStandIn
         /// Runs the statements, writing each result set followed by a DONE token (or DONEINPROC inside an
         /// RPC), then one more for the rows that INSERT, UPDATE and DELETE changed.
         /// </summary>
-        static void Execute(SqliteConnection db, string sql, Dictionary<string, object> values, Procedure procedure, TokenWriter reply, byte doneToken)
+        static void Execute(SqliteConnection db, string sql, Dictionary<string, object> values, TokenWriter reply, byte doneToken)
         {
             using (SqliteCommand command = new SqliteCommand(sql, db))
             {
