@@ -27,12 +27,14 @@ wait_port() {
 start_sql() {
     dotnet "$ROOT/stubs/SqlServerStandIn/bin/Release/net10.0/SqlServerStandIn.dll" "$SQL_PORT" "$ROOT/db/Tradelicence_Old.sql" > "$RUN/sql.log" 2>&1 &
     echo $! > "$RUN/sql.pid"
+    STARTED="sql $STARTED"
     wait_port "$SQL_PORT"
 }
 
 start_gateway() {
     dotnet "$ROOT/stubs/GatewayStandIn/bin/Release/net10.0/GatewayStandIn.dll" "$GATEWAY_PORT" "$MERCHANT" > "$RUN/gateway.log" 2>&1 &
     echo $! > "$RUN/gateway.pid"
+    STARTED="gateway $STARTED"
     wait_port "$GATEWAY_PORT"
 }
 
@@ -40,13 +42,16 @@ start_site() {
     rm -rf "$ROOT/site/ErrLogDetails"
     MONO_IOMAP=all fastcgi-mono-server4 "/applications=/:$ROOT/site/" "/socket=tcp:127.0.0.1:$FASTCGI_PORT" > "$RUN/fastcgi.log" 2>&1 &
     echo $! > "$RUN/fastcgi.pid"
+    STARTED="fastcgi $STARTED"
     nginx -p "$ROOT/" -c "$ROOT/nginx/nginx.conf" > "$RUN/nginx.log" 2>&1 &
     echo $! > "$RUN/nginx-master.pid"
+    STARTED="nginx-master $STARTED"
     wait_port "$FASTCGI_PORT" && wait_port 8080
 }
 
+# Stops only what this script started, newest first.
 stop_all() {
-    for name in nginx-master fastcgi gateway sql; do
+    for name in $STARTED; do
         if [ -f "$RUN/$name.pid" ]; then
             kill "$(cat "$RUN/$name.pid")" 2>/dev/null
             rm -f "$RUN/$name.pid"
