@@ -32,6 +32,13 @@ public class DataTests
     }
 
     [Fact]
+    public void CountsHoldWhenRequestsOverlap()
+    {
+        System.Threading.Tasks.Parallel.For(0, 40, new System.Threading.Tasks.ParallelOptions { MaxDegreeOfParallelism = 4 },
+            i => Assert.Equal("13", new clsbbmp().Totalsakalapending().Tables[0].Rows[0][0].ToString()));
+    }
+
+    [Fact]
     public void YearWiseCountsKeepToTheFinancialYear()
     {
         clsbbmp data = new clsbbmp();
@@ -66,6 +73,16 @@ public class DataTests
 
         DataTable row = (DataTable)new clsDBServer().fnFetchTables("SELECT cStatus FROM swm_logintbl WHERE iRefID = @id", clsDBServer.enSqlObject.DataTable, true, new System.Collections.Generic.List<SqlParameter> { new SqlParameter("@id", 1) });
         Assert.Equal("7", row.Rows[0][0]);
+    }
+
+    [Fact]
+    public void MaxOverNoRowsIsZero()
+    {
+        clsDBServer db = new clsDBServer();
+        db.fnOpenConn();
+        Assert.Equal(1, db.fnExecuteSqlDMLMax("SELECT MAX(iRefID) FROM swm_logintbl"));
+        Assert.Equal(0, db.fnExecuteSqlDMLMax("SELECT MAX(iRefID) FROM swm_logintbl WHERE iRefID > 1"));
+        db.fnCloseConn();
     }
 
     [Fact]

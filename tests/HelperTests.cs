@@ -38,6 +38,8 @@ public class HelperTests
     public void AmountInWordsWithLakhThousandAndPaise()
     {
         Assert.Equal("Rupees One Lakh Twenty Three Thousand Four Hundred  and Fifty Six and Seventy Five Paise Only", global.fnSpellNumber("123456.75"));
+        Assert.Equal("Rupees Twelve and Fifty  Paise Only", global.fnSpellNumber("12.5"));
+        Assert.Equal("Null", global.fnSpellNumber(""));
     }
 
     [Fact]

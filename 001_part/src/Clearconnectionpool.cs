@@ -24,7 +24,8 @@ public static class Clearconnectionpool
 
     static void _timer_Elapsed(object sender, ElapsedEventArgs e)
     {
-        // The list grows by one entry per tick and is never trimmed.
+        // The list holds only the time of the latest tick.
+        _l.Clear();
         _l.Add(DateTime.Now);
         var x = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["Budget"].ConnectionString);
         // This call is already covered by ClearAllPools on the next line. The connection is only

@@ -400,7 +400,9 @@ public class clsDBServer : IDisposable
         try
         {
             SqlCommand objCmdSql = new SqlCommand(strSql, objDbConn, objTrans);
-            intRecordEffected = (int)objCmdSql.ExecuteScalar();
+            object objMax = objCmdSql.ExecuteScalar();
+            // MAX over no rows is NULL; the result then stays 0.
+            if (objMax != DBNull.Value) intRecordEffected = (int)objMax;
         }
         catch (SqlException err)
         {

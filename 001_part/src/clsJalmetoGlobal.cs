@@ -59,7 +59,7 @@ public class clsJalmetoGlobal
             objrij.Mode = System.Security.Cryptography.CipherMode.ECB;
             System.Security.Cryptography.ICryptoTransform objct = objrij.CreateEncryptor();
 
-            byte[] bMsg = Encoding.ASCII.GetBytes(strInput);
+            byte[] bMsg = Encoding.UTF8.GetBytes(strInput);
             strReturn = Convert.ToBase64String(objct.TransformFinalBlock(bMsg, 0, bMsg.Length));
 
         }
@@ -90,7 +90,7 @@ public class clsJalmetoGlobal
             objrij.Mode = System.Security.Cryptography.CipherMode.ECB;
             System.Security.Cryptography.ICryptoTransform objct = objrij.CreateDecryptor();
             byte[] bMsg = Convert.FromBase64String(strInput);
-            strReturn = Encoding.ASCII.GetString(objct.TransformFinalBlock(bMsg, 0, bMsg.Length));
+            strReturn = Encoding.UTF8.GetString(objct.TransformFinalBlock(bMsg, 0, bMsg.Length));
         }
         catch (Exception ex)
         {
@@ -177,7 +177,8 @@ public class clsJalmetoGlobal
 
                 if(!int.TryParse(strAssessmentYr.Split('-')[0], out intAssessmentYr))
                 {
-                    if(bWithAssessemntYrValidation == true)
+                    // No assessment year given: the current year is taken below.
+                    if(bWithAssessemntYrValidation == true && strAssessmentYr != "")
                     {
                         b = false;
                         strErrMsg = "Invalid Assessment Year";
@@ -438,7 +439,7 @@ public class clsJalmetoGlobal
         try
         {
             iloop = 0;
-            if (Convert.ToDouble(MyNumber) > 999999999999.99)
+            if (MyNumber != "" && Convert.ToDouble(MyNumber) > 999999999999.99)
             {
                 functionReturnValue = "Limit Exceeded";
                 return functionReturnValue;
@@ -462,8 +463,8 @@ public class clsJalmetoGlobal
             Decimalplace = MyNumber.IndexOf(".", 0) + 1;
             if (Decimalplace > 0)
             {
-                //Convert decimal part to English
-                DecimalVal = fnGetTens(MyNumber.Substring(Decimalplace, 2));
+                //Convert decimal part to English; one decimal digit counts as tens of paise
+                DecimalVal = fnGetTens((MyNumber.Substring(Decimalplace) + "00").Substring(0, 2));
                 //Remove decimal part from the string
                 MyNumber = MyNumber.Substring(0, Decimalplace - 1);
             }

@@ -40,7 +40,7 @@ public static class clsLogGen
             fi = null;
             if (f > (1024 * 1024))
             {
-                File.Move(sErrLogPath + "\\" + sErrLogFile, sErrLogPath + @"\ErrorLog" + DateTime.Now.ToString("yyyyMMdd_hhmmss") + ".Log");
+                File.Move(sErrLogPath + "\\" + sErrLogFile, sErrLogPath + @"\ErrorLog" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".Log");
             }
 
             ObjFSErrLog = new FileStream((sErrLogPath + "\\" + sErrLogFile), FileMode.Append);

@@ -38,13 +38,13 @@ public class clsLoginMaster
         {
             string custmErrMsg = "-1";
             clsLogGen.WriteErrLog(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name, "Err", SqlEx, custmErrMsg);
-            throw SqlEx;
+            throw;
         }
         catch (Exception Ex)
         {
             string custmErrMsg = "-1,-1,-1";
             clsLogGen.WriteErrLog(MethodBase.GetCurrentMethod().ReflectedType.Name, MethodBase.GetCurrentMethod().Name, "Err", Ex, custmErrMsg);
-            throw Ex;
+            throw;
         }
 
         return ds;

@@ -10,16 +10,16 @@ using System.Globalization;
 
 /// <summary>
 /// Data access for the dashboard pages. Every public method runs one SQL Server query or stored
-/// procedure on the shared connection and hands back the rows as a DataSet or DataTable.
+/// procedure on the instance's connection and hands back the rows as a DataSet or DataTable.
 /// </summary>
 public class clsbbmp
 {
     /// <summary>
-    /// A single static connection is shared by every instance of this class. Each method opens it
-    /// only when it is not already open and closes it in its finally block, so it is closed again
-    /// whether the call returns or throws.
+    /// Each instance has a connection of its own, so calls from two requests at once do not share
+    /// it. Each method opens it only when it is not already open and closes it in its finally
+    /// block, so it is closed again whether the call returns or throws.
     /// </summary>
-    private static SqlConnection con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["CONPORKARMIKSFORM"].ConnectionString);
+    private SqlConnection con = new SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["CONPORKARMIKSFORM"].ConnectionString);
     private int iloop;
     /// <summary>
     /// Runs spCountdisplay with no parameters. Each result set the procedure returns becomes its
@@ -57,8 +57,8 @@ public class clsbbmp
         }
         finally
         {
-            // This runs on success and after any exception, so the shared connection is closed
-            // before the next method opens it.
+            // This runs on success and after any exception, so the connection is closed before
+            // the next method opens it.
             con.Close();
         }
         return ds;
@@ -241,8 +241,8 @@ public class clsbbmp
             }
             
             clsDBServer objDBServer = new clsDBServer();
-            // The query runs through clsDBServer on its own connection, not on the shared
-            // connection of this class. Nothing here opens or closes con.
+            // The query runs through clsDBServer on its own connection, not on the connection of
+            // this class. Nothing here opens or closes con.
             DataTable dtddl = (DataTable)objDBServer.fnBindList(strSP, clsDBServer.enSqlObject.DataTable, false, null);
             objDdllst.DataSource = dtddl;
             objDdllst.DataTextField = strvalueColumnName;
