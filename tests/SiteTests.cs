@@ -68,6 +68,7 @@ public class SiteTests
     [Fact]
     public void CountsPageShowsTheFourCounts()
     {
+        Assert.Equal("/Forms/SeesionExp.aspx", new Browser().Get("/Forms/frmcount.aspx").Location);
         Browser browser = new Browser().SignIn("admin123").Get("/Forms/frmcount.aspx");
         Assert.Equal(new[] { "13", "4", "4", "5" }, new[] { browser.Label("lblpending"), browser.Label("lblcho"), browser.Label("lblobj"), browser.Label("lblit") });
     }
@@ -77,7 +78,8 @@ public class SiteTests
     {
         foreach (string page in new[] { "Pending", "Chopending", "Objectionpending", "ITlist" })
         {
-            Browser browser = new Browser().Get("/Forms/" + page + ".aspx");
+            Assert.Equal("/Forms/SeesionExp.aspx", new Browser().Get("/Forms/" + page + ".aspx").Location);
+            Browser browser = new Browser().SignIn("admin123").Get("/Forms/" + page + ".aspx");
             Assert.DoesNotContain("TL/N2", browser.Html);
             browser.Post("btn2022", "2022");
             Assert.Contains("TL/N22/", browser.Html);
@@ -88,12 +90,13 @@ public class SiteTests
     [Fact]
     public void SubmitFillsTheFinancialYearPages()
     {
-        Browser it = new Browser().Get("/Forms/Itsection.aspx");
+        Assert.Equal("/Forms/SeesionExp.aspx", new Browser().Get("/Forms/Itsection.aspx").Location);
+        Browser it = new Browser().SignIn("admin123").Get("/Forms/Itsection.aspx");
         Assert.Contains("<option value=\"1\">Select Item</option>", it.Html);
         it.Post("ddlyear", "19", "btn_submit", "Submit");
         Assert.Matches("<td>2019-20</td><td>1</td>", it.Html);
 
-        Browser objected = new Browser().Get("/Forms/Objsection.aspx").Post("ddlyear", "20", "btn_submit", "Submit");
+        Browser objected = new Browser().SignIn("admin123").Get("/Forms/Objsection.aspx").Post("ddlyear", "20", "btn_submit", "Submit");
         Assert.Matches("<td>2020-21</td><td>1</td>", objected.Html);
     }
 
@@ -101,6 +104,8 @@ public class SiteTests
     public void PasswordChangeIsCheckedAndStored()
     {
         Browser browser = new Browser().SignIn("admin123").Get("/Forms/frmPasswordupdation.aspx");
+        string state = Regex.Match(browser.Html, "id=\"__VIEWSTATE\" value=\"([^\"]*)\"").Groups[1].Value;
+        Assert.DoesNotContain("admin123", System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(state)));
         browser.Post("txtNewpassword", "newpass99", "txtconfrimnewpassword", "other99", "btnupdate", "Update");
         Assert.Equal("New Password does not match with Confirm New Password ", browser.Label("alertmessage"));
         browser.Post("txtNewpassword", "newpass99", "txtconfrimnewpassword", "newpass99", "btnupdate", "Update");

@@ -35,6 +35,10 @@ using System.Reflection;
         
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["UserID"] == null)
+            {
+                Response.Redirect("~/Forms/SeesionExp.aspx");
+            }
             if (!IsPostBack)
             {
             }

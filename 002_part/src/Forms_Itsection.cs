@@ -17,6 +17,10 @@ using System.Data;
         
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["UserID"] == null)
+            {
+                Response.Redirect("~/Forms/SeesionExp.aspx");
+            }
             if(!IsPostBack)
             {
              objcredd.fnBindDropDownList(ddlyear, clsbbmp.BindData.ddlyear, true);
@@ -66,6 +70,6 @@ using System.Data;
                 return ((ASP.global_asax)(this.Context.ApplicationInstance));
             }
         }
-        private static System.Data.SqlClient.SqlConnection sqlcon = new System.Data.SqlClient.SqlConnection("Data Source = dbserver.example; Initial Catalog = Tradelicence_Old; Persist Security Info=True;User ID = sa; Password=<password>;Connect Timeout = 60");
+        private static System.Data.SqlClient.SqlConnection sqlcon = new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["CONPORKARMIKSFORM"].ConnectionString);
         private System.Globalization.CultureInfo CultureInfoDateCulture = new System.Globalization.CultureInfo("fr-FR");
     }

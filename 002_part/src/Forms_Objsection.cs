@@ -29,6 +29,10 @@ using System.Data;
         
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (Session["UserID"] == null)
+            {
+                Response.Redirect("~/Forms/SeesionExp.aspx");
+            }
             if (!IsPostBack)
             {
                 objcredd.fnBindDropDownList(ddlyear, clsbbmp.BindData.ddlyear, true);
@@ -64,6 +68,6 @@ using System.Data;
                 GridView.DataBind();
             }
         }
-        private static System.Data.SqlClient.SqlConnection sqlcon = new System.Data.SqlClient.SqlConnection("Data Source = dbserver.example; Initial Catalog = Tradelicence_Old; Persist Security Info=True;User ID = sa; Password=<password>;Connect Timeout = 60");
+        private static System.Data.SqlClient.SqlConnection sqlcon = new System.Data.SqlClient.SqlConnection(System.Configuration.ConfigurationManager.ConnectionStrings["CONPORKARMIKSFORM"].ConnectionString);
         private System.Globalization.CultureInfo CultureInfoDateCulture = new System.Globalization.CultureInfo("fr-FR");
     }

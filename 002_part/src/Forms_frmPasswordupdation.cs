@@ -28,7 +28,6 @@
                 if (!this.Page.IsPostBack) {
                     sqlexceptionerr = Session["UserID"].ToString();
                     lblirefid.Text = Session["iRefID"].ToString();
-                    lbloldpassword.Text = Session["userpassword"].ToString();
                     txtusername.Text = Session["UserID"].ToString();
                     txtusername.Enabled = false;
                     alertmessage.Text = "Please Update the new password!.";
@@ -73,10 +72,12 @@
                             alertmessage.ForeColor = System.Drawing.Color.Red;
                         }
                     } catch (System.Data.SqlClient.SqlException sqlexecption) {
+                        alertmessage.Text = "Failed to update Password!.";
                         objcls.fnRollbackTrans();
                         string errmsg = txtusername.Text;
                         clsLogGen.WriteErrLog(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, "Err", sqlexecption, errmsg);
                     } catch (System.Exception ex) {
+                        alertmessage.Text = "Failed to update Password!.";
                         objcls.fnRollbackTrans();
                         string errmsg = txtusername.Text;
                         clsLogGen.WriteErrLog(System.Reflection.MethodBase.GetCurrentMethod().ReflectedType.Name, System.Reflection.MethodBase.GetCurrentMethod().Name, "Err", ex, errmsg);
@@ -122,7 +123,8 @@
                     txtconfrimnewpassword.Focus();
                     return false;
                 }
-                if (lbloldpassword.Text.Trim() == txtNewpassword.Text)
+                // The old password stays in the session; it is not put in the page.
+                if (Session["userpassword"].ToString().Trim() == txtNewpassword.Text)
                 {
                     alertmessage.Text = "Current Password Should not same with Old Password";
                     alertmessage.ForeColor = System.Drawing.Color.Red;

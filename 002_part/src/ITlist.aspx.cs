@@ -14,7 +14,10 @@ public partial class Forms_ITlist : System.Web.UI.Page
 {
     protected void Page_Load(object sender, EventArgs e)
     {
-
+        if (Session["UserID"] == null)
+        {
+            Response.Redirect("~/Forms/SeesionExp.aspx");
+        }
     }
 
     protected void txtSearch_TextChanged(object sender, EventArgs e)

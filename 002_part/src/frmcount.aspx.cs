@@ -13,6 +13,10 @@ public partial class Forms_frmcount : System.Web.UI.Page
     private clsbbmp objcredd = new clsbbmp();
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["UserID"] == null)
+        {
+            Response.Redirect("~/Forms/SeesionExp.aspx");
+        }
         Totalpending();
         Totalchopending();
         Totalobjectionpending();
