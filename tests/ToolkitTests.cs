@@ -86,7 +86,7 @@ public class ToolkitTests
         Assert.Equal("Product details are missing.", api.generateTrnReqMsgWithSKU(sku).StatusDesc);
         sku.ProductDTOS = new List<ProductDTO> { new ProductDTO { ProductCode = "P1", Manufacturer = "Maker", Quantity = 2, Rate = 50, TotalProductAmount = 100 } };
         Assert.Equal("Success", api.generateTrnReqMsgWithSKU(sku).StatusDesc);
-        Assert.EndsWith("|NAP1#Maker#2#50#100~", Decrypt(sku.ReqMsg));
+        Assert.EndsWith("|NA|P1#Maker#2#50#100~", Decrypt(sku.ReqMsg));
     }
 
     [Fact]

@@ -29,6 +29,7 @@ namespace fenvovik.MerchantToolKit
                     reqMsgDTO.TrnAmt == null || reqMsgDTO.TrnAmt == string.Empty || reqMsgDTO.MeTransReqType == null || reqMsgDTO.MeTransReqType == string.Empty ||
                      reqMsgDTO.Enckey == null || reqMsgDTO.Enckey == string.Empty || reqMsgDTO.ResponseUrl == null || reqMsgDTO.ResponseUrl == string.Empty || reqMsgDTO.TrnCurrency == null || reqMsgDTO.TrnCurrency == string.Empty)
                 {
+                    reqMsgDTO = reqMsgDTO ?? new ReqMsgDTO();
                     reqMsgDTO.StatusDesc = "Mandatory fields are missing"; 
                     return reqMsgDTO;
                 }
@@ -174,7 +175,7 @@ namespace fenvovik.MerchantToolKit
                 StringBuilder buffer = new StringBuilder();
                 buffer.Append(reqMsgDTO.Mid).Append("|").Append(reqMsgDTO.OrderId).Append("|")
                     .Append(reqMsgDTO.PgMeTrnRefNo)
-                    .Append("|").Append(resMsgDTO.TrnAmt).Append("|").Append(reqMsgDTO.AddField1).Append("|")
+                    .Append("|").Append(reqMsgDTO.TrnAmt).Append("|").Append(reqMsgDTO.AddField1).Append("|")
                     .Append(reqMsgDTO.AddField2).Append("|")
                     .Append(reqMsgDTO.AddField3).Append("|").Append(reqMsgDTO.AddField4).Append("|")
                     .Append(reqMsgDTO.AddField5).Append("|")
@@ -304,6 +305,7 @@ namespace fenvovik.MerchantToolKit
                     reqMsgDTO.TrnAmt == null || reqMsgDTO.TrnAmt == string.Empty || reqMsgDTO.MeTransReqType == null || reqMsgDTO.MeTransReqType == string.Empty ||
                      reqMsgDTO.Enckey == null || reqMsgDTO.Enckey == string.Empty || reqMsgDTO.PayTypeCode == null || reqMsgDTO.PayTypeCode == string.Empty)
                 {
+                    reqMsgDTO = reqMsgDTO ?? new ReqMsgDTO();
                     reqMsgDTO.StatusDesc = "Mandatory fields are missing";
                     return reqMsgDTO;
                 }
@@ -377,6 +379,7 @@ namespace fenvovik.MerchantToolKit
                     reqMsgDTO.TrnAmt == null || reqMsgDTO.TrnAmt == string.Empty || reqMsgDTO.MeTransReqType == null || reqMsgDTO.MeTransReqType == string.Empty ||
                      reqMsgDTO.Enckey == null || reqMsgDTO.Enckey == string.Empty)
                 {
+                    reqMsgDTO = reqMsgDTO ?? new ReqMsgDTO();
                     reqMsgDTO.StatusDesc = "Mandatory fields are missing";
                     return reqMsgDTO;
                 }
@@ -402,7 +405,7 @@ namespace fenvovik.MerchantToolKit
                         .Append("|").Append(reqMsgDTO.NoOfRecurring).Append("|").Append(reqMsgDTO.ResponseUrl).Append("|").Append(reqMsgDTO.AddField1).Append("|").Append(reqMsgDTO.AddField2)
                         .Append("|").Append(reqMsgDTO.AddField3).Append("|").Append(reqMsgDTO.AddField4).Append("|").Append(reqMsgDTO.AddField5).Append("|").Append(reqMsgDTO.AddField6)
                         .Append("|").Append(reqMsgDTO.AddField7).Append("|").Append(reqMsgDTO.AddField8).Append("|").Append(reqMsgDTO.AddField9).Append("|").Append(reqMsgDTO.AddField10)
-                        .Append("|").Append(reqMsgDTO.ShippingCharges).Append("|").Append(reqMsgDTO.TaxAmount).Append("|").Append(reqMsgDTO.GrossTrnAmt).Append("|NA");
+                        .Append("|").Append(reqMsgDTO.ShippingCharges).Append("|").Append(reqMsgDTO.TaxAmount).Append("|").Append(reqMsgDTO.GrossTrnAmt).Append("|NA|");
 
                 foreach (ProductDTO product in reqMsgDTO.ProductDTOS)
                 {
