@@ -1,4 +1,4 @@
-// STAND-IN for the payment gateway that the merchant toolkit (004_fenvovik) talks to; no real gateway
+// STAND-IN for the payment gateway that the merchant toolkit (fenvovik) talks to; no real gateway
 // is reached from here. It listens on 127.0.0.1 and answers the three URLs of MeltaZo.property:
 // /status, /cancel and /refund. Each reads the posted form fields merchantReqStrT and mid (or MID),
 // decrypts the request with that merchant's key (AES/ECB, the key and the message as hex text), and
