@@ -227,17 +227,17 @@ public class clsbbmp
     {
         try
         {
-            string strvalueColumnName = "", strDisplayColumnName = "", strSP = "";
+            string strDisplayColumnName = "", strValueColumnName = "", strSP = "";
             // Only this branch sets a query. Any other value would leave the query text empty.
             if (enTO == BindData.ddlyear)
             {
                 strSP = "select[finanicalYearID],[financialYear] FROM [Tradelicence_Old].[dbo].[Master_FinancialYear]";
                 // This name goes to DataTextField below, so financialYear is the text shown in the
                 // list.
-                strvalueColumnName = "financialYear";
+                strDisplayColumnName = "financialYear";
                 // This name goes to DataValueField below, so finanicalYearID is the value posted
                 // back.
-                strDisplayColumnName = "finanicalYearID";
+                strValueColumnName = "finanicalYearID";
             }
             
             clsDBServer objDBServer = new clsDBServer();
@@ -245,8 +245,8 @@ public class clsbbmp
             // this class. Nothing here opens or closes con.
             DataTable dtddl = (DataTable)objDBServer.fnBindList(strSP, clsDBServer.enSqlObject.DataTable, false, null);
             objDdllst.DataSource = dtddl;
-            objDdllst.DataTextField = strvalueColumnName;
-            objDdllst.DataValueField = strDisplayColumnName;
+            objDdllst.DataTextField = strDisplayColumnName;
+            objDdllst.DataValueField = strValueColumnName;
             objDdllst.DataBind();
 
             // The placeholder is optional. When it is requested, it always sits at index 0, ahead

@@ -23,11 +23,11 @@ using System.Data;
             }
             if(!IsPostBack)
             {
-             objcredd.fnBindDropDownList(ddlyear, clsbbmp.BindData.ddlyear, true);
+             objbbmp.fnBindDropDownList(ddlyear, clsbbmp.BindData.ddlyear, true);
             }
         }
         
-        clsbbmp objcredd = new clsbbmp();
+        clsbbmp objbbmp = new clsbbmp();
         protected void tct_search_TextChanged(object sender, EventArgs e)
         {
             
@@ -43,8 +43,8 @@ using System.Data;
         {
             
             DataSet ds = new DataSet();
-            clsbbmp objhoteltbl = new clsbbmp();
-            ds = objhoteltbl.Get_Details(ddlyear.SelectedItem.ToString());
+            clsbbmp objclsbbmp = new clsbbmp();
+            ds = objclsbbmp.Get_Details(ddlyear.SelectedItem.ToString());
             ViewState["dt"] = ds.Tables[0];
             if (ds.Tables[0].Rows.Count > 0 && ds != null)
             {

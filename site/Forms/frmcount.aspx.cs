@@ -10,7 +10,7 @@ using System.Data.SqlClient;
 
 public partial class Forms_frmcount : System.Web.UI.Page
 {
-    private clsbbmp objcredd = new clsbbmp();
+    private clsbbmp objbbmp = new clsbbmp();
     protected void Page_Load(object sender, EventArgs e)
     {
         if (Session["UserID"] == null)
@@ -28,7 +28,7 @@ public partial class Forms_frmcount : System.Web.UI.Page
         try
         {
 
-            DataSet Ds = objcredd.Totalsakalapending();
+            DataSet Ds = objbbmp.Totalsakalapending();
             if (Ds.Tables.Count > 0)
             {
                 lblpending.Text = Ds.Tables[0].Rows[0][0].ToString();
@@ -49,7 +49,7 @@ public partial class Forms_frmcount : System.Web.UI.Page
         try
         {
 
-            DataSet Ds = objcredd.Totalchopending();
+            DataSet Ds = objbbmp.Totalchopending();
             if (Ds.Tables.Count > 0)
             {
                 lblcho.Text = Ds.Tables[0].Rows[0][0].ToString();
@@ -71,7 +71,7 @@ public partial class Forms_frmcount : System.Web.UI.Page
         try
         {
 
-            DataSet Ds = objcredd.Totalobjectionpending();
+            DataSet Ds = objbbmp.Totalobjectionpending();
             if (Ds.Tables.Count > 0)
             {
                 lblobj.Text = Ds.Tables[0].Rows[0][0].ToString();
@@ -92,7 +92,7 @@ public partial class Forms_frmcount : System.Web.UI.Page
         try
         {
 
-            DataSet Ds = objcredd.Totalitpending();
+            DataSet Ds = objbbmp.Totalitpending();
             if (Ds.Tables.Count > 0)
             {
                 lblit.Text = Ds.Tables[0].Rows[0][0].ToString();
