@@ -748,33 +748,33 @@ public class clsJalmetoGlobal
             Convert.ToInt32(MyNumber);
             MyNumber = MyNumber.Substring(MyNumber.Length - 3, 3);
 
-            if (!(MyNumber.ToString().Substring(0, 1) == "0"))
+            if (!(MyNumber.Substring(0, 1) == "0"))
             {
                 if (iloop > 1)
                 {
-                    Result = fnGetDigit(MyNumber.ToString().Substring(0, 1)) + " Lakh ";
+                    Result = fnGetDigit(MyNumber.Substring(0, 1)) + " Lakh ";
                     iloop = 0;
                 }
                 else if (iloop == 1)
                 {
-                    Result = fnGetDigit(MyNumber.ToString().Substring(0, 1)) + " Hundred ";
+                    Result = fnGetDigit(MyNumber.Substring(0, 1)) + " Hundred ";
                     iloop += 1;
                 }
                 else 
                 {
-                    Result = fnGetDigit(MyNumber.ToString().Substring(0, 1)) + " Hundred ";
+                    Result = fnGetDigit(MyNumber.Substring(0, 1)) + " Hundred ";
                     iloop += 1;
                 }
             }
 
             //Converting the last two digits to words
-            if (!(MyNumber.ToString().Substring(1, 1) == "0") )
+            if (!(MyNumber.Substring(1, 1) == "0") )
             {
-                Result = Result + " and " + fnGetTens(MyNumber.ToString().Substring(1));
+                Result = Result + " and " + fnGetTens(MyNumber.Substring(1));
             }
-            else if ((MyNumber.ToString().Substring(1, 1) == "0") && !(MyNumber.ToString().Substring(2, 1) == "0"))
+            else if ((MyNumber.Substring(1, 1) == "0") && !(MyNumber.Substring(2, 1) == "0"))
             {
-                Result = Result + " and " + fnGetDigit(MyNumber.ToString().Substring(2));
+                Result = Result + " and " + fnGetDigit(MyNumber.Substring(2));
             }
         }
         catch (Exception ex)

@@ -16,7 +16,7 @@ public static class clsLogGen
 
         try
         {
-            string sErrLogPath = HttpContext.Current.Server.MapPath("~") + @"\ErrLogDetails"; ;
+            string sErrLogPath = HttpContext.Current.Server.MapPath("~") + @"\ErrLogDetails";
             string sErrLogFile = "ErrorLog.Log";
 
 
@@ -37,7 +37,6 @@ public static class clsLogGen
 
             FileInfo fi = new FileInfo(sErrLogPath + "\\" + sErrLogFile);
             long f = fi.Length;
-            fi = null;
             if (f > (1024 * 1024))
             {
                 File.Move(sErrLogPath + "\\" + sErrLogFile, sErrLogPath + @"\ErrorLog" + DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".Log");
@@ -55,7 +54,7 @@ public static class clsLogGen
                     sCompleteException = sCompleteException + " # " + ObjEx.InnerException.Message;
                 }
                 sCompleteException = sCompleteException + " # " + ObjEx.StackTrace;
-            };
+            }
 
             string sSId = "";
             if (HttpContext.Current.Session != null)

@@ -36,9 +36,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "[spCountdisplay]";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("[spCountdisplay]", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -76,9 +74,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "[sp_chopending]";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("[sp_chopending]", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -112,9 +108,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "[sp_itpending]";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("[sp_itpending]", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -148,9 +142,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "[sp_objectionpending]";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("[sp_objectionpending]", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -184,9 +176,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "[sp_pendingcount]";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("[sp_pendingcount]", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -287,9 +277,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "TotaldogsCOR";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("TotaldogsCOR", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -369,9 +357,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "TotalWardsDogsCOR";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("TotalWardsDogsCOR", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -404,9 +390,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "TotalRemainingWardsDogsCOR";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("TotalRemainingWardsDogsCOR", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -441,9 +425,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "GETPKSDetails_Excel";
-            cmd = new SqlCommand(Sql, con);
+            SqlCommand cmd = new SqlCommand("GETPKSDetails_Excel", con);
             cmd.CommandType = CommandType.StoredProcedure;
             // Parameters are matched to the procedure by name, so the order in which @ward and
             // @zone are added has no effect.
@@ -485,9 +467,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "GETVKSDetails_Excel";
-            cmd = new SqlCommand(Sql, con);
+            SqlCommand cmd = new SqlCommand("GETVKSDetails_Excel", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@ward", ward);
             cmd.Parameters.AddWithValue("@zone", zone);
@@ -550,9 +530,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "GetMenuDetails";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("GetMenuDetails", con);
             cmd.CommandType = CommandType.StoredProcedure;
             SqlDataAdapter adpt = new SqlDataAdapter(cmd);
             adpt.Fill(ds);
@@ -588,9 +566,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "GetRoadTypeReport";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("GetRoadTypeReport", con);
             cmd.CommandType = CommandType.StoredProcedure;
             SqlDataAdapter adpt = new SqlDataAdapter(cmd);
             adpt.Fill(ds);
@@ -626,9 +602,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "GetOperationType";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("GetOperationType", con);
             cmd.CommandType = CommandType.StoredProcedure;
             SqlDataAdapter adpt = new SqlDataAdapter(cmd);
             adpt.Fill(ds);
@@ -660,20 +634,16 @@ public class clsbbmp
         DataTable ds = new DataTable();
         try
         {
-            string fromdate = newfromdate;
-            string todate = newtodate;
             // Padding the dates to the start and the end of the day makes the range cover whole
             // days. Without " 23:59:59", rows from later on the last day would drop out. The date
             // strings must be in a form SQL Server can parse once the time is appended.
-            fromdate = newfromdate + " 00:00:00";
-            todate = newtodate + " 23:59:59";
+            string fromdate = newfromdate + " 00:00:00";
+            string todate = newtodate + " 23:59:59";
             if (con.State != System.Data.ConnectionState.Open)
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "GetActionTypeOnDog_Date";
-            cmd = new SqlCommand(Sql, con);
+            SqlCommand cmd = new SqlCommand("GetActionTypeOnDog_Date", con);
             cmd.CommandType = CommandType.StoredProcedure;
             // The dates are sent as strings and are turned into dates by SQL Server, so the date
             // format of the server language applies.
@@ -713,9 +683,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "spGetWardDetails";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("spGetWardDetails", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@ZoneID", Zone);
             SqlDataAdapter adpt = new SqlDataAdapter(cmd);
@@ -751,9 +719,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "spGetComplaintDogID";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("spGetComplaintDogID", con);
             cmd.CommandType = CommandType.StoredProcedure;
             SqlDataAdapter adpt = new SqlDataAdapter(cmd);
             adpt.Fill(ds);
@@ -794,8 +760,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            cmd = new SqlCommand("GetLoadALLMenu_DashboardDetails", con);
+            SqlCommand cmd = new SqlCommand("GetLoadALLMenu_DashboardDetails", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@newfromdate", fromdate);
             cmd.Parameters.AddWithValue("@Newtodate", todate);
@@ -838,8 +803,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            cmd = new SqlCommand("GetLoadWardWise_DashboardDetails", con);
+            SqlCommand cmd = new SqlCommand("GetLoadWardWise_DashboardDetails", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@newfromdate", fromdate);
             cmd.Parameters.AddWithValue("@Newtodate", todate);
@@ -882,8 +846,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            cmd = new SqlCommand("GetDateWise_DashboardDetails", con);
+            SqlCommand cmd = new SqlCommand("GetDateWise_DashboardDetails", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@newfromdate", fromdate);
             cmd.Parameters.AddWithValue("@Newtodate", todate);
@@ -924,9 +887,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "TotaldogsCOR";
-            cmd = new SqlCommand(Sql, con); ;
+            SqlCommand cmd = new SqlCommand("TotaldogsCOR", con);
             cmd.CommandType = CommandType.StoredProcedure;
 
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -960,9 +921,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "Sakalafinanicalyear";
-            cmd = new SqlCommand(Sql, con);
+            SqlCommand cmd = new SqlCommand("Sakalafinanicalyear", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@finanicalYearID", finanicalYearID);
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -999,9 +958,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "Sakalafinanicalyearcho";
-            cmd = new SqlCommand(Sql, con);
+            SqlCommand cmd = new SqlCommand("Sakalafinanicalyearcho", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@finanicalYearID", finanicalYearID);
             SqlDataAdapter ad = new SqlDataAdapter(cmd);
@@ -1038,9 +995,7 @@ public class clsbbmp
             {
                 con.Open();
             }
-            SqlCommand cmd = new SqlCommand();
-            string Sql = "Sakalafinanicalyearobj";
-            cmd = new SqlCommand(Sql, con);
+            SqlCommand cmd = new SqlCommand("Sakalafinanicalyearobj", con);
             cmd.CommandType = CommandType.StoredProcedure;
             cmd.Parameters.AddWithValue("@finanicalYearID", finanicalYearID);
             SqlDataAdapter ad = new SqlDataAdapter(cmd);

@@ -33,7 +33,6 @@ public partial class Forms_Loginpage : System.Web.UI.Page
         string strScript;
         try
         {
-            strScript = "";
             strScript = string.Format("alert('{0}');", strMessage.Replace("'", "").Replace("\n", "").Replace("\r", ""));
             ScriptManager.RegisterClientScriptBlock(this.Page, this.Page.GetType(), Guid.NewGuid().ToString(), strScript, true);
         }
@@ -51,11 +50,9 @@ public partial class Forms_Loginpage : System.Web.UI.Page
         {
             clsLoginMaster objLogin = new clsLoginMaster();
             clsbbmp objbbmp = new clsbbmp();
-            DataTable query = new DataTable();
             objLogin.UserID = txtusername.Text.Trim();
-            objLogin.Password = objbbmp.fnGetMd5Hash(txtpassword.Text.Trim()).Replace("-", "").ToString();
-            DataSet dsLogindetails = new DataSet();
-            dsLogindetails = objLogin.fnCheckLogin();
+            objLogin.Password = objbbmp.fnGetMd5Hash(txtpassword.Text.Trim()).Replace("-", "");
+            DataSet dsLogindetails = objLogin.fnCheckLogin();
             if (dsLogindetails.Tables[0].Rows.Count == 0)
             {
                 fnShowAlertMessage("Invalid Credentials!.");

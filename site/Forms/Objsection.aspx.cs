@@ -53,9 +53,8 @@ using System.Data;
 
         protected void btn_submit_Click(object sender, EventArgs e)
         {
-            DataSet ds = new DataSet();
             clsbbmp objclsbbmp = new clsbbmp();
-            ds = objclsbbmp.Get_Detailsobj(ddlyear.SelectedItem.ToString());
+            DataSet ds = objclsbbmp.Get_Detailsobj(ddlyear.SelectedItem.ToString());
             ViewState["dt"] = ds.Tables[0];
             if (ds.Tables[0].Rows.Count > 0 && ds != null)
             {

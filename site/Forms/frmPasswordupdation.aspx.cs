@@ -51,7 +51,6 @@
                     }
                     
                     try {
-                        objcls = new clsDBServer();
                         objcls.fnOpenConn();
                         objcls.fnStartTrans();
                         System.Collections.Generic.List<System.Data.SqlClient.SqlParameter> objparam = null;
@@ -59,7 +58,7 @@
 
                         usrqry = "Update [swm_logintbl] Set [vpassword]=@NewPassword,[cStatus]='2', dPasswordupdatedate=getdate()  where [vUserID]=@loginID and iRefID=@lblirefid ";
                         objparam = new System.Collections.Generic.List<System.Data.SqlClient.SqlParameter>();
-                        objparam.Add(new System.Data.SqlClient.SqlParameter("@NewPassword", objclsbbmp.fnGetMd5Hash(txtNewpassword.Text.Trim()).ToString().Replace("-", "")));
+                        objparam.Add(new System.Data.SqlClient.SqlParameter("@NewPassword", objclsbbmp.fnGetMd5Hash(txtNewpassword.Text.Trim()).Replace("-", "")));
                         objparam.Add(new System.Data.SqlClient.SqlParameter("@loginID", txtusername.Text));
                         objparam.Add(new System.Data.SqlClient.SqlParameter("@lblirefid", lblirefid.Text.Trim()));
                         if (objcls.fnExecuteSqlDML(usrqry, true, objparam, objcls) >= 1) {
@@ -131,7 +130,7 @@
                     txtconfrimnewpassword.Focus();
                     return false;
                 }
-                if (!txtNewpassword.Text.ToString().Trim().Equals(txtconfrimnewpassword.Text.ToString().Trim())) {
+                if (!txtNewpassword.Text.Trim().Equals(txtconfrimnewpassword.Text.Trim())) {
                     alertmessage.Text = "New Password does not match with Confirm New Password ";
                     alertmessage.ForeColor = System.Drawing.Color.Red;
                     txtconfrimnewpassword.Focus();

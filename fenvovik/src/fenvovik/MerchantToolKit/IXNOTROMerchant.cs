@@ -696,11 +696,11 @@ namespace fenvovik.MerchantToolKit
         public static int HexfromDigit(char c)
         {
             if (c >= '0' && c <= '9')
-                return (int)c - (int)'0';
+                return c - '0';
             if (c >= 'A' && c <= 'F')
-                return (int)c - (int)'A' + 10;
+                return c - 'A' + 10;
             if (c >= 'a' && c <= 'f')
-                return (int)c - (int)'a' + 10;
+                return c - 'a' + 10;
 
             throw new Exception("invalid hex digit '" + c + "'");
         }
